@@ -354,7 +354,7 @@ public class Gameplay : MonoBehaviour {
             {
                  { "Time",RefLevelTime },
                   { "CoinsAwarded",PlayerPrefs.GetInt("Coins") },
-                   { "TotalCoins",PlayerPrefs.GetInt("Coins") }
+                   { "TotalCoins",PlayerPrefs.GetInt("TotalCoins") }
             });
         Debug.Log("in ads show");
         Ads.LevelCompleteOrPauseAdsCall();
