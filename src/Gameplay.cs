@@ -137,7 +137,7 @@ public class Gameplay : MonoBehaviour {
          {
                Debug.Log("in game test 3");
             TranningFlag = false;
-             TranningShots--;
+             TranningShots = Math.Max(TranningShots - 1, 0);
              PlayerPrefs.SetInt("TotalShots",TranningShots);
              Timer.text = TranningShots.ToString();
              // At zero shots, the first time shows the video offer with a 10-second countdown.
@@ -339,6 +339,7 @@ public class Gameplay : MonoBehaviour {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + PlayerPrefs.GetInt("Coins"));
                 }
                 LevelFail.SetActive(true);
+                LevelCFlag = false;
                 PlayerPrefs.SetInt("RateUs", 0);
                 Invoke("AdsShowFailT",2);
             }
@@ -396,6 +397,7 @@ public class Gameplay : MonoBehaviour {
                     PlayerPrefs.SetInt("TotalCoins", PlayerPrefs.GetInt("TotalCoins") + PlayerPrefs.GetInt("Coins"));
                 }
                 LevelFail.SetActive(true);
+                LevelCFlag = false;
                 PlayerPrefs.SetInt("RateUs", 0);
                
                 Invoke("AdsShowFailT",2);
@@ -616,9 +618,7 @@ public void Envoff()
     public void ResumeGame()
     {
         PausePannel.SetActive(false);
-        // Resume sets onDrag.Trigger to true, so the next goal after resuming scores 2 unless the
-        // flag is cleared first.
-        onDrag.Trigger = true;
+        onDrag.Trigger = false;
         Time.timeScale = 1;
     }
     public void Home()

@@ -111,15 +111,18 @@ public class GameTests
         Assert.DoesNotContain("TraningFail", screen);
         Shows(screen, "Timer: 25");
         Assert.Contains("[TraningFail] [TraningMenu]", Play(Times("shot", 25)));
+        screen = Play("click Home; play 3; shot");
+        Assert.Contains("[TraningFail] [TraningVideo]", screen);
+        Shows(screen, "Timer: 0");
     }
 
     [Fact]
-    public void PauseHoldsTheTimerAndResumeScoresTwo()
+    public void PauseHoldsTheTimerAndResumeScoresFour()
     {
         string screen = Play("pref Inst 1; play 1; wait 3; click PauseGame; wait 5");
         Assert.Contains("[PausePannel]", screen);
         Shows(screen, "Timer: 43");
-        Shows(Play("click ResumeGame; wait 1; goal"), "Timer: 42", "Score: 2");
+        Shows(Play("click ResumeGame; wait 1; goal"), "Timer: 42", "Score: 4");
     }
 
     [Fact]
@@ -140,5 +143,8 @@ public class GameTests
         string screen = Play("play 1; wait 1");
         Assert.DoesNotContain("\nScore:", screen);
         Shows(screen, "Timer: 45", "TargetScore: 40");
+        Assert.Contains("[LevelFail]", Play(Times("goal", 10) + "wait 45; click NextLevel; wait 55"));
+        Play("click Home");
+        Shows(Play("prefs"), "TotalCoins = 160");
     }
 }
