@@ -19,10 +19,10 @@ public class Gameplay : MonoBehaviour {
     public Text Timer, Score, TargetScore, TargetScoreText, BeforeTimmer, CompleteScore, CompleteNextTarget, FailScore, FailBestScore, FailCoins, BeforeScore, Traningtext,PlayerTurnText,TimmerTextChange;
     int TimeToFail = 10;
     public static int LevelTime, Target,TranningShots;
-    bool flag = true;
-    bool flag2 = true;
+    bool failFlag = true;
+    bool completeFlag = true;
     public GoalArea goalArea,goalArea2; // 2nd Goal Area added
-    bool flag3 = true, TraningFlag = true;
+    bool scoreFlag = true, TraningFlag = true;
     private int tempScore,tempScore2;
     public int Player1Score = 0;
     public int Player2Score = 0;
@@ -30,7 +30,7 @@ public class Gameplay : MonoBehaviour {
     bool LevelCFlag;
     int a;
     /// <summary>
-    /// flag3 gates scoring in Update; it is cleared when a round ends so goals that land after
+    /// scoreFlag gates scoring in Update; it is cleared when a round ends so goals that land after
     /// time-up add no points.
     /// </summary>
     int ToatalShots;
@@ -167,7 +167,7 @@ public class Gameplay : MonoBehaviour {
         // A goal is detected by comparing goalArea.score with the last seen value. A shot flagged
         // by onDrag.Trigger scores 2; any other goal scores 4, and the flag is cleared in both
         // cases.
-        if (PlayerPrefs.GetInt("GameMode") != 2 && tempScore != goalArea.score && flag3)
+        if (PlayerPrefs.GetInt("GameMode") != 2 && tempScore != goalArea.score && scoreFlag)
         {
            
             tempScore = goalArea.score;
@@ -189,7 +189,7 @@ public class Gameplay : MonoBehaviour {
          // In two-player mode each player scores only on their own goal area, and only while it is
          // their turn. Both players share ScoreCount, which is moved into Player1Score or
          // Player2Score when a turn ends.
-         if (PlayerPrefs.GetInt("GameMode") == 2 && tempScore != goalArea.score && flag3 && Player1)
+         if (PlayerPrefs.GetInt("GameMode") == 2 && tempScore != goalArea.score && scoreFlag && Player1)
         {
              Debug.Log("in game test 2p1");
             tempScore = goalArea.score;
@@ -209,7 +209,7 @@ public class Gameplay : MonoBehaviour {
             }
               Debug.Log("score is "+ScoreCount);
         }
-        if (PlayerPrefs.GetInt("GameMode") == 2 && tempScore2 != goalArea2.score && flag3 && Player2)
+        if (PlayerPrefs.GetInt("GameMode") == 2 && tempScore2 != goalArea2.score && scoreFlag && Player2)
         {
              Debug.Log("in game test 2p2");
             tempScore2 = goalArea2.score;
@@ -284,14 +284,14 @@ public class Gameplay : MonoBehaviour {
         }
         Timer.text = "time up";
         onDrag.TimeUp = false;
-        // flag2 keeps the completion branch from running twice within a level.
-        if (flag2 && ScoreCount >= Target)
+        // completeFlag keeps the completion branch from running twice within a level.
+        if (completeFlag && ScoreCount >= Target)
         {
            GoalArea.GoalFlag = false;
             onDrag.TimeUp = false;
             StopAllCoroutines();
-            flag2 = false;
-            flag3 = false;
+            completeFlag = false;
+            scoreFlag = false;
             LevelComplete.SetActive(true);
             Analytics.CustomEvent("LevelComplete", new Dictionary<string, object>
             {
@@ -314,7 +314,7 @@ public class Gameplay : MonoBehaviour {
           else if (OneTime)
             {
                 OneTime = false;
-                flag3 = false;
+                scoreFlag = false;
                 BeforeFailPanel.SetActive(true);
                 BeforeScore.text = ScoreCount.ToString();
                 BeforeTimmer.text = string.Empty;
@@ -375,11 +375,11 @@ public class Gameplay : MonoBehaviour {
                 BeforeTimmer.text = TimeToFail--.ToString("0");
               
         }
-            // flag keeps the fail result from being applied twice.
-            if (flag && TIMEER2)
+            // failFlag keeps the fail result from being applied twice.
+            if (failFlag && TIMEER2)
             {
-                flag = false;
-                 flag3 = false;
+                failFlag = false;
+                 scoreFlag = false;
                 BeforeTimmer.text="time up";
                 onDrag.TimeUp = false;
                 yield return new WaitForSeconds(2);
@@ -450,7 +450,7 @@ public void Envoff()
             }
         }
          onDrag.TimeUp = false;
-         flag3 = false;
+         scoreFlag = false;
              Player1Score =  ScoreCount;
              ScoreCount = 0;
              Score.text = ScoreCount.ToString();
@@ -476,9 +476,9 @@ public void Envoff()
         PlayerTurn.SetActive(false); 
 
          onDrag.TimeUp = true;
-         // flag3 was cleared at the end of player 1's turn and must be raised again, or player 2's
-         // goals would not count.
-         flag3 = true;
+         // scoreFlag was cleared at the end of player 1's turn and must be raised again, or player
+         // 2's goals would not count.
+         scoreFlag = true;
          int FailTime = OneVsTime;
         while (FailTime >= 0)
         {
@@ -491,7 +491,7 @@ public void Envoff()
             }
         }
         onDrag.TimeUp = false;
-        flag3 = false;
+        scoreFlag = false;
         Player2Score =  ScoreCount;
         ScoreCount = 0;
         Score.text = ScoreCount.ToString();
@@ -524,8 +524,8 @@ public void Envoff()
         StopCoroutine(TimerCo());
         StopCoroutine(TimerCo2());
         StartCoroutine(TimerCo());
-        flag = true;
-        flag3 = true;
+        failFlag = true;
+        scoreFlag = true;
         onDrag.TimeUp =true;
         BeforeCon.SetActive(false);
         BeforeFailPanel.SetActive(false);
@@ -536,9 +536,9 @@ public void Envoff()
         TranningShots = 25;
         PlayerPrefs.SetInt("TotalShots",TranningShots);
         Timer.text = TranningShots.ToString();
-        // Clearing flag here blocks the level-fail branch in TimerCo2 from running.
-        flag = false;
-        flag3 = true;
+        // Clearing failFlag here blocks the level-fail branch in TimerCo2 from running.
+        failFlag = false;
+        scoreFlag = true;
         onDrag.TimeUp =true;
         TraningFail.SetActive(false); 
         TIMMER3 = true;
@@ -577,10 +577,10 @@ public void Envoff()
             MainAudio.volume = 0.2f;
            
             StartCoroutine(TimerCo());
-          flag2 = true;
+          completeFlag = true;
         onDrag.TimeUp = true;
         Time.timeScale = 1;
-        flag3 = true;
+        scoreFlag = true;
         GoalArea.GoalFlag = true;
         OneTime = true;
     }
@@ -606,9 +606,9 @@ public void Envoff()
         NumberToAdd = 30;
         ScoreCount =0;
          BasketSpeed = 0.8f;
-        flag =true;
-        flag2 =true;
-        flag3 = true;
+        failFlag =true;
+        completeFlag =true;
+        scoreFlag = true;
         OneTime =true;
         onDrag.TimeUp = true;
         GoalArea.GoalFlag = true;
