@@ -22,18 +22,17 @@ public class Gameplay : MonoBehaviour {
     bool failFlag = true;
     bool completeFlag = true;
     public GoalArea goalArea,goalArea2; // 2nd Goal Area added
+    /// <summary>
+    /// scoreFlag gates scoring in Update; it is cleared when a round ends so goals that land after
+    /// time-up add no points.
+    /// </summary>
     bool scoreFlag = true, TraningFlag = true;
     private int tempScore,tempScore2;
     public int Player1Score = 0;
     public int Player2Score = 0;
     public static int ScoreCount;
     bool LevelCFlag;
-    int a;
-    /// <summary>
-    /// scoreFlag gates scoring in Update; it is cleared when a round ends so goals that land after
-    /// time-up add no points.
-    /// </summary>
-    int ToatalShots;
+    int TotalShots;
     // new logic //
     public static int RefLevelTime = 45, RefTarget = 40, NumberToAdd = 30;
     public static float BasketSpeed = 0.8f;
@@ -547,7 +546,6 @@ public void Envoff()
     {
         TimeToFail = 10;
         TIMEER2 = true;
-        a = ScoreCount;
          // Each new level speeds up the basket animation by 0.2.
          BasketSpeed += 0.2f;
         Basket.GetComponent<Animator>().StopPlayback();
