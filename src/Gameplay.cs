@@ -26,7 +26,7 @@ public class Gameplay : MonoBehaviour {
     /// scoreFlag gates scoring in Update; it is cleared when a round ends so goals that land after
     /// time-up add no points.
     /// </summary>
-    bool scoreFlag = true, TraningFlag = true;
+    bool scoreFlag = true, TraningVideoFlag = true;
     private int tempScore,tempScore2;
     public int Player1Score = 0;
     public int Player2Score = 0;
@@ -140,14 +140,14 @@ public class Gameplay : MonoBehaviour {
              PlayerPrefs.SetInt("TotalShots",TranningShots);
              Timer.text = TranningShots.ToString();
              // At zero shots, the first time shows the video offer with a 10-second countdown.
-             // After that, TraningFlag is false, so a fail ad and the menu are shown instead.
+             // After that, TraningVideoFlag is false, so a fail ad and the menu are shown instead.
              if(TranningShots == 0)
              {
                 
                  onDrag.TimeUp = false;
-                 if(TraningFlag)
+                 if(TraningVideoFlag)
                  {
-                     TraningFlag = false;
+                     TraningVideoFlag = false;
                      TimeToFail = 10;
                      TraningFail.SetActive(true);
                      TraningVideo.SetActive(true);
